@@ -39,7 +39,7 @@ public class Scene {
             else if (Enum.TryParse(word, out KeyCode key)) keys.Add(key);
             else return $"not a frame count or key: {word}";
         while (frames-- > 0) {
-            Engine.Frame([.. keys]);
+            Engine.Frame(keys);
             bool inside = (enemy.transform.position - player.transform.position).Length() < 100;
             if (inside != near) enemy.SendMessage((near = inside) ? "OnTriggerEnter" : "OnTriggerExit", hull);
         }

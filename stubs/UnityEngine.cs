@@ -118,7 +118,7 @@ public class MonoBehaviour : Component {
 
 public static class Engine {
     public static List<GameObject> scene = [];
-    public static void Frame(KeyCode[] keys) {
+    public static void Frame(IEnumerable<KeyCode> keys) {
         Time.time += Time.deltaTime;
         Input.down = [.. keys.Except(Input.held)];
         Input.held = [.. keys];
