@@ -4,7 +4,7 @@ using UnityEngine;
 public class Scene {
     public GameObject player, gimble, ship, cockpit, centre, coin, enemy;
     public GameObject[] flames;
-    Collider hull;
+    protected Collider hull;
     bool near;
 
     public Scene() {

@@ -19,6 +19,7 @@ public class Ai_Script : MonoBehaviour {
 
     }
     void OnTriggerEnter(Collider other) {
+        if (Chase != null) StopCoroutine(Chase);
         Chase = StartCoroutine(Ai());
     }
     void OnTriggerExit(Collider other) {

@@ -40,8 +40,9 @@ public class JobTests : Scene {
     public void Chase() {
         player.transform.position = new(0, 0, 60);
         Assert.Contains("enemy=<0.0, 0.0, 125.0>", Play("30"));
+        enemy.SendMessage("OnTriggerEnter", hull);
         player.transform.position = new(0, 0, -500);
-        Assert.Contains("enemy=<0.0, 0.0, 124.2>", Play("30"));
+        Assert.Contains("enemy=<0.0, 0.0, 123.3>", Play("30"));
     }
 
     [Fact]
