@@ -3,7 +3,7 @@ using UnityEngine;
 public class AstroidScript : MonoBehaviour {
     public GameObject gimble;
     public Transform ship;
-    float yaw;
+    float bank;
     public GameObject Cockpit;
     public GameObject Lazers;
     public Transform Gun_Location;
@@ -27,14 +27,14 @@ public class AstroidScript : MonoBehaviour {
         transform.Rotate(Vector3.up * Input.GetAxis("Horizontal") * .625f);
         gimble.transform.Rotate(Vector3.right * Input.GetAxis("Vertical") * .625f);
         if (Input.GetKey(KeyCode.A)) {
-            yaw += 7;
+            bank += 7;
         } else if (Input.GetKey(KeyCode.D)) {
-            yaw -= 7;
+            bank -= 7;
         }
         // Bank angle settles near 28 while A or D is held (y = (y + 7) / 1.25) and decays back to
         // zero on release.
-        yaw /= 1.25f;
-        ship.localEulerAngles = new Vector3(0, 0, yaw);
+        bank /= 1.25f;
+        ship.localEulerAngles = new Vector3(0, 0, bank);
         if (Input.GetKeyDown(KeyCode.Alpha1)) {
             ship.gameObject.SetActive(false);
             Cockpit.SetActive(true);
